@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DontDestroyOnLoadScene : MonoBehaviour{
+    void Start()
+    {
+        DontDestroyOnLoad(this);
+    }
+
+}
