@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemyBulletData : MonoBehaviour
+{
+    public int power;
+}

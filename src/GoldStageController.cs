@@ -1,0 +1,7 @@
+public class GoldStageController
+{
+    public static void SetDefault()
+    {
+        GameInfoManager.GetInstance().info.goldStage = 0;
+    }
+}

@@ -1,0 +1,8 @@
+public enum ItemType
+{
+    Hongyao,
+    Lanyao,
+    Gongji,
+    Fangyu,
+    Jiasu
+}
