@@ -36,7 +36,6 @@ public static class Host
         Application.quit = false;
         Application.LoadLevel("Start");
         PlayerLoop.Frame();
-        PlayerLoop.Frame();
     }
 
     public static string Command(string line)

@@ -8,10 +8,7 @@ public class EventDelegate
     public delegate void Callback();
     Callback callback;
 
-    public static void Add(List<EventDelegate> list, Callback callback)
-    {
-        list.Add(new EventDelegate { callback = callback });
-    }
+    public static void Add(List<EventDelegate> list, Callback callback) => list.Add(new EventDelegate { callback = callback });
 
     public static void Execute(List<EventDelegate> list)
     {
@@ -27,9 +24,7 @@ public class UIWidget : MonoBehaviour
     public int width = 100;
     public int height = 100;
 
-    public void MakePixelPerfect()
-    {
-    }
+    public void MakePixelPerfect() { }
 }
 
 public class UILabel : UIWidget
@@ -73,10 +68,7 @@ public class UIToggle : MonoBehaviour
 
 public class UIScrollView : MonoBehaviour
 {
-    public void ResetPosition()
-    {
-        transform.localPosition = Vector3.zero;
-    }
+    public void ResetPosition() => transform.localPosition = Vector3.zero;
 }
 
 public class UIDragScrollView : MonoBehaviour

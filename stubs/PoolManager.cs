@@ -13,9 +13,6 @@ namespace PathologicalGames
     {
         public Dictionary<string, Transform> prefabs = new Dictionary<string, Transform>();
 
-        public Transform Spawn(string prefabName, Vector3 position, Quaternion rotation)
-        {
-            return ((GameObject)Object.Instantiate(prefabs[prefabName].gameObject, position, rotation)).transform;
-        }
+        public Transform Spawn(string prefabName, Vector3 position, Quaternion rotation) => ((GameObject)Object.Instantiate(prefabs[prefabName].gameObject, position, rotation)).transform;
     }
 }

@@ -17,10 +17,7 @@ public class RegistLogin
         return instance;
     }
 
-    public void DelectUser()
-    {
-        ParameterManager.userName = "";
-    }
+    public void DelectUser() => ParameterManager.userName = "";
 
     public IEnumerator WWWGetBuyInfo(float time, Action<string> callBack)
     {

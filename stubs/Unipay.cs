@@ -17,10 +17,7 @@ public class Unipay
         return instance;
     }
 
-    public void callToPay(string payType, string product)
-    {
-        new GameObject("Unipay").AddComponent<UnipayAnswer>();
-    }
+    public void callToPay(string payType, string product) => new GameObject("Unipay").AddComponent<UnipayAnswer>();
 }
 
 public class UnipayAnswer : MonoBehaviour
