@@ -41,21 +41,21 @@ public static class Host
     public static string Command(string line)
     {
         string[] words = line.Trim().Split(' ');
-        switch (words[0])
+        if (words[0] == "scene")
         {
-            case "scene":
-                Application.LoadLevel(words[1]);
-                break;
-            case "click":
-                Click(Shown()[int.Parse(words[1])]);
-                break;
-            case "quit":
-                Application.Quit();
-                break;
-            case "show":
-                break;
-            default:
-                return "commands: scene Main|Select|Store, show, click N, quit\n";
+            Application.LoadLevel(words[1]);
+        }
+        else if (words[0] == "click")
+        {
+            Click(Shown()[int.Parse(words[1])]);
+        }
+        else if (words[0] == "quit")
+        {
+            Application.Quit();
+        }
+        else if (words[0] != "show")
+        {
+            return "commands: scene Main|Select|Store, show, click N, quit\n";
         }
         PlayerLoop.Frame();
         return words[0] == "show" ? Show() : "";
@@ -64,13 +64,14 @@ public static class Host
     // A button's click, a toggle's flip.
     public static void Click(GameObject g)
     {
-        if (g.GetComponent<UIButton>() != null)
+        UIToggle toggle = g.GetComponent<UIToggle>();
+        if (g.GetComponent<UIButton>())
         {
             EventDelegate.Execute(g.GetComponent<UIButton>().onClick);
         }
-        if (g.GetComponent<UIToggle>() != null)
+        if (toggle)
         {
-            g.GetComponent<UIToggle>().value = !g.GetComponent<UIToggle>().value;
+            toggle.value = !toggle.value;
         }
     }
 
@@ -103,25 +104,13 @@ public static class Host
         List<GameObject> list = Shown();
         for (int i = 0; i < list.Count; i++)
         {
-            GameObject g = list[i];
-            s.Append(i + " " + g.name);
-            if (g.GetComponent<UILabel>() != null)
-            {
-                s.Append(" \"" + g.GetComponent<UILabel>().text + "\"");
-            }
-            if (g.GetComponent<UISprite>() != null)
-            {
-                s.Append(" sprite:" + g.GetComponent<UISprite>().spriteName);
-            }
-            if (g.GetComponent<UITexture>() != null && g.GetComponent<UITexture>().mainTexture)
-            {
-                s.Append(" texture:" + g.GetComponent<UITexture>().mainTexture.name);
-            }
-            if (g.GetComponent<UIToggle>() != null)
-            {
-                s.Append(g.GetComponent<UIToggle>().value ? " [on]" : " [off]");
-            }
-            s.AppendLine(g.GetComponent<UIButton>() != null ? " [click]" : "");
+            UILabel label = list[i].GetComponent<UILabel>();
+            UISprite sprite = list[i].GetComponent<UISprite>();
+            UITexture texture = list[i].GetComponent<UITexture>();
+            UIToggle toggle = list[i].GetComponent<UIToggle>();
+            s.AppendLine(i + " " + list[i].name + (label ? " \"" + label.text + "\"" : "") + (sprite ? " sprite:" + sprite.spriteName : "")
+                + (texture && texture.mainTexture ? " texture:" + texture.mainTexture.name : "")
+                + (toggle ? (toggle.value ? " [on]" : " [off]") : "") + (list[i].GetComponent<UIButton>() ? " [click]" : ""));
         }
         return s.ToString();
     }
