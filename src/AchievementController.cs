@@ -99,7 +99,10 @@ public class AchievementController
         //boss出现与第一次击杀
         for (int i = 0; i < 5; i++)
         {
-            AchievementSystem.setLevelValue(41 + i, enemyOther[1 + i]);
+            if (enemyOther[1 + i] > AchievementSystem.levelValue[41 + i])
+            {
+                AchievementSystem.setLevelValue(41 + i, enemyOther[1 + i]);
+            }
         }
         //hardLevel通关成就
         if (noHurt && ParameterManager.nowStageId == 11)
@@ -177,13 +180,19 @@ public class AchievementController
             AchievementSystem.setEnemyValue(i, AchievementSystem.enemyValue[i] + enemyDeathNum[i]);
         }
         AchievementSystem.setEnemyValue(21, AchievementSystem.enemyValue[21] + superComboKill[0]);
-        AchievementSystem.setEnemyValue(22, maxAttack);
+        if (maxAttack > AchievementSystem.enemyValue[22])
+        {
+            AchievementSystem.setEnemyValue(22, maxAttack);
+        }
 
         #endregion
         //单次消灭敌人数
         #region 其他敌人成就
         //单场最大致土司攻击
-        AchievementSystem.setEnemyValue(23, maxAttack);
+        if (maxAttack > AchievementSystem.enemyValue[23])
+        {
+            AchievementSystem.setEnemyValue(23, maxAttack);
+        }
         //击毙瑞比希*7
         AchievementSystem.setEnemyValue(24, AchievementSystem.enemyValue[24] + enemyOther[0]);
         //击毙丹迟*20

@@ -15,15 +15,17 @@ public class GameTests : Fresh
             battle.SetKillNum(2);
             battle.SetKillNum(-1);
             battle.SetEnemyKillNum(4);
-            battle.SetMaxAttack(70);
-            battle.SetMaxAttack(50);
+            battle.SetMaxAttack(90 - 20 * n);
+            battle.SetEnemyOther(2, 2 - n);
             battle.SaveValue();
             Assert.Equal(n, AchievementSystem.heroValue[0]);
             Assert.Equal(n, AchievementSystem.heroValue[13]);
             Assert.Equal(n, AchievementSystem.enemyValue[4]);
             Assert.Equal(n, AchievementSystem.enemyValue[21]);
         }
+        Assert.Equal(70, AchievementSystem.enemyValue[22]);
         Assert.Equal(70, AchievementSystem.enemyValue[23]);
+        Assert.Equal(1, AchievementSystem.levelValue[42]);
         Assert.Equal(1, AchievementSystem.levelValue[1]);
         GameInfoManager.GetInstance().SetDefault();
         Assert.True(JsonManager.JsonReader());
