@@ -16,6 +16,7 @@ public class GameTests : Fresh
             battle.SetKillNum(-1);
             battle.SetEnemyKillNum(4);
             battle.SetMaxAttack(90 - 20 * n);
+            battle.SetMaxAttack(40);
             battle.SetEnemyOther(2, 2 - n);
             battle.SaveValue();
             Assert.Equal(n, AchievementSystem.heroValue[0]);
