@@ -4,14 +4,13 @@ public class AchievementController
 {
 
     public static bool noHurt = false;
-    private int heroUseNum;
     int starNum;
 
     #region value
 
     string[] useHeroName;
     string useHeroNameSum;
-    int i, j, k;
+    int i;
     int[] heroKillNum;
     int[] heroSkillKillNum;
     int[] houseSkillKillNum;
@@ -40,7 +39,6 @@ public class AchievementController
     {
         noHurt = true;
         useHeroNameSum = string.Empty;
-        heroUseNum = 0;
         starNum = 0;
         useHeroName = new string[3];
         heroKillNum = new int[7];
@@ -264,8 +262,7 @@ public class AchievementController
 
     void HeroUseNum(int id)
     {
-        heroUseNum = AchievementSystem.heroValue[id] + 1;
-        AchievementSystem.setHeroValue(id, heroUseNum);
+        AchievementSystem.setHeroValue(id, AchievementSystem.heroValue[id] + 1);
     }
 
     /// <summary>
