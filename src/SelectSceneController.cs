@@ -6,7 +6,7 @@ public class SelectSceneController : MonoBehaviour {
 	//关卡场景按钮
 	public GameObject selectButton;
     public GameObject lockButton;
-	SelectSceneButton selectScence;
+	SelectSceneButton selectSceneButton;
     
     Transform[] buttonPos;
 
@@ -65,8 +65,8 @@ public class SelectSceneController : MonoBehaviour {
         _Btn.transform.parent = buttonPos[num + 1];
 		_Btn.transform.localPosition = Vector3.zero;
 		_Btn.transform.localScale = Vector3.one;
-		selectScence = _Btn.GetComponent<SelectSceneButton>();
-		selectScence.SetValue(num,GameInfoManager.GetInstance().GetScoreStarInfo(levelNum,num));
+		selectSceneButton = _Btn.GetComponent<SelectSceneButton>();
+		selectSceneButton.SetValue(num,GameInfoManager.GetInstance().GetScoreStarInfo(levelNum,num));
 	}
     void InitLockButton(int num)
     {
